@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Security.AccessControl;
+
+
+namespace ConsoleApplication1
+{
+    class SkyTraceGPSSetPerm
+    {
+        static void Main(string[] args)
+        {
+            // s starts as the bare common-data folder and is overwritten with the full file path,
+            // so the error message shows whichever path was reached before failure.
+            string s = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+            try
+            {
+                string folder = s + "\\Valnotix Technologies, Inc\\SkyTraceGPS\\";
+                s = folder + "SkyTraceGPS.ini";
+                Console.WriteLine(s);
+                // Opening the file first means a missing file throws here, before any permission
+                // change is attempted.
+                TextReader tr = new StreamReader(s);
+                Console.WriteLine(tr.ReadLine());
+                tr.Close();
+
+                FileSecurity fs = File.GetAccessControl(s);
+                // Modify already includes Read and Write, so one rule would grant the same access.
+                fs.AddAccessRule(new FileSystemAccessRule("USERS", FileSystemRights.Write, AccessControlType.Allow));
+                fs.AddAccessRule(new FileSystemAccessRule("USERS", FileSystemRights.Read, AccessControlType.Allow));
+                fs.AddAccessRule(new FileSystemAccessRule("USERS", FileSystemRights.Modify, AccessControlType.Allow));
+
+                File.SetAccessControl(s, fs);
+                Console.WriteLine("File permissions updated.");
+            }
+            catch
+            {
+                Console.WriteLine("Error: Could not set config file permissions. " + s + "  Press Enter to continue.");
+                Console.ReadLine();
+            }
+        }
+    }
+}
