@@ -9,32 +9,32 @@ namespace ConsoleApplication1
     {
         static void Main(string[] args)
         {
-            // s starts as the bare common-data folder and is overwritten with the full file path,
+            // path starts as the bare common-data folder and is overwritten with the full file path,
             // so the error message shows whichever path was reached before failure.
-            string s = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
             try
             {
-                string folder = s + "\\Valnotix Technologies, Inc\\SkyTraceGPS\\";
-                s = folder + "SkyTraceGPS.ini";
-                Console.WriteLine(s);
+                string folder = path + "\\Valnotix Technologies, Inc\\SkyTraceGPS\\";
+                path = folder + "SkyTraceGPS.ini";
+                Console.WriteLine(path);
                 // Opening the file first means a missing file throws here, before any permission
                 // change is attempted.
-                TextReader tr = new StreamReader(s);
+                TextReader tr = new StreamReader(path);
                 Console.WriteLine(tr.ReadLine());
                 tr.Close();
 
-                FileSecurity fs = File.GetAccessControl(s);
+                FileSecurity fs = File.GetAccessControl(path);
                 // Modify already includes Read and Write, so one rule would grant the same access.
                 fs.AddAccessRule(new FileSystemAccessRule("USERS", FileSystemRights.Write, AccessControlType.Allow));
                 fs.AddAccessRule(new FileSystemAccessRule("USERS", FileSystemRights.Read, AccessControlType.Allow));
                 fs.AddAccessRule(new FileSystemAccessRule("USERS", FileSystemRights.Modify, AccessControlType.Allow));
 
-                File.SetAccessControl(s, fs);
+                File.SetAccessControl(path, fs);
                 Console.WriteLine("File permissions updated.");
             }
             catch
             {
-                Console.WriteLine("Error: Could not set config file permissions. " + s + "  Press Enter to continue.");
+                Console.WriteLine("Error: Could not set config file permissions. " + path + "  Press Enter to continue.");
                 Console.ReadLine();
             }
         }
